@@ -84,7 +84,7 @@ public class EvrenorMinRetailPriceControlRecord
     /// Example: ".../drill-1234567/" gives sku 1234567 from the first pattern. A null or blank url
     /// returns false with sku 0.
     /// </summary>
-    public static bool TryParseUrlToGetSku(string url, out long sku)
+    public static bool TryParseUrlToGetSku(string? url, out long sku)
     {
         sku = 0;
         if (string.IsNullOrWhiteSpace(url))
@@ -97,10 +97,8 @@ public class EvrenorMinRetailPriceControlRecord
             if (match.Success)
             {
                 string skuStr = match.Groups[1].Value;
-                // long.Parse can throw OverflowException when the matched digit run is longer than
-                // a long can hold, since the patterns set no upper length.
-                sku = long.Parse(skuStr);
-                return true;
+                // A digit run longer than a long can hold is no SKU: false with sku 0.
+                return long.TryParse(skuStr, out sku);
             }
         }
         return false;

@@ -1,0 +1,8 @@
+namespace Common.Define.Domain.Misc.Suppliers;
+
+/// <summary>
+/// One item of a supplier's stock.
+/// </summary>
+public class SupplierStockItem
+{
+}
