@@ -96,9 +96,8 @@ public class EvrenorMinRetailPriceControlRecord
             Match match = pattern.Match(url);
             if (match.Success)
             {
-                string skuStr = match.Groups[1].Value;
                 // A digit run longer than a long can hold is no SKU: false with sku 0.
-                return long.TryParse(skuStr, out sku);
+                return long.TryParse(match.Groups[1].Value, out sku);
             }
         }
         return false;
